@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class CloseAppButton : MonoBehaviour {
+    public void OnMouseDown()
+    {
+        Application.Quit();
+    }
+}

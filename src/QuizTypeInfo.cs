@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class QuizTypeInfo : MonoBehaviour
+{
+    public bool Quiz1;
+    public bool Quiz2;
+    public bool Quiz3;
+    public GameObject QuizType1InfoBox;
+    public GameObject QuizType2InfoBox;
+    public GameObject QuizType3InfoBox;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Any left click closes the first two info boxes, including the click that opens one,
+        // whose OnMouseDown may run in the same frame; the third box is not closed here.
+        if (Input.GetMouseButtonDown(0))
+        {
+            QuizType1InfoBox.SetActive(false);
+            QuizType2InfoBox.SetActive(false);
+        }
+    }
+    /// <summary>
+    /// Several flags may be set at once, and each set flag opens its own box.
+    /// </summary>
+    public void OnMouseDown()
+    {
+        if (Quiz1)
+        {
+            QuizType1InfoBox.SetActive(true);
+        }
+        if (Quiz2)
+        {
+            QuizType2InfoBox.SetActive(true);
+        }
+        if (Quiz3)
+        {
+            QuizType3InfoBox.SetActive(true);
+        }
+    }
+}
