@@ -16,7 +16,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 using Firebase.Storage;
 using Firebase.Database;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ArabicSupport;
 
 public class MultiQuizLanguageSwitch : MonoBehaviour
 {

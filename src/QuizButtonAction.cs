@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ArabicSupport;
 
 /// <summary>
 /// Each click cycles one option box through right (green), wrong (red) and cleared (grey), and

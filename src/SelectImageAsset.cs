@@ -166,13 +166,13 @@ public class SelectImageAsset : MonoBehaviour
         {
             //To Save Drag And Drop Answer:***********************************************
             GameObject ImagesDataCampair = CurrentQuizBox.transform.GetChild(1).gameObject;
-            // Same cycle as the sort quiz, but on Quiz2ButtonAction.
-            int ImageFromNameCounterAnswer = ImagesDataCampair.GetComponent<Quiz2ButtonAction>().QuestionSwitchCounter;
+            // Same cycle as the sort quiz, but on QuizButtonAction.
+            int ImageFromNameCounterAnswer = ImagesDataCampair.GetComponent<QuizButtonAction>().QuestionSwitchCounter;
                 
 
             if (ImageFromNameCounterAnswer == 0)
             {
-                ImagesDataCampair.GetComponent<Quiz2ButtonAction>().OnMouseDown();
+                ImagesDataCampair.GetComponent<QuizButtonAction>().OnMouseDown();
             }
             else if (ImageFromNameCounterAnswer == 1)
             {
@@ -181,14 +181,14 @@ public class SelectImageAsset : MonoBehaviour
 
             else if (ImageFromNameCounterAnswer == 2)
             {
-                ImagesDataCampair.GetComponent<Quiz2ButtonAction>().OnMouseDown();
-                ImagesDataCampair.GetComponent<Quiz2ButtonAction>().OnMouseDown();
+                ImagesDataCampair.GetComponent<QuizButtonAction>().OnMouseDown();
+                ImagesDataCampair.GetComponent<QuizButtonAction>().OnMouseDown();
             }
 
             else
             {
-                ImagesDataCampair.GetComponent<Quiz2ButtonAction>().QuestionSwitchCounter = 0;
-                ImagesDataCampair.GetComponent<Quiz2ButtonAction>().OnMouseDown();
+                ImagesDataCampair.GetComponent<QuizButtonAction>().QuestionSwitchCounter = 0;
+                ImagesDataCampair.GetComponent<QuizButtonAction>().OnMouseDown();
             }
 
         }

@@ -54,21 +54,21 @@ public class ToEditPlayQuiz : MonoBehaviour
                         Answer.GetComponent<Image>().color = new Color32(255, 0, 25, 255);
                         AnswerActionButton.GetComponent<Image>().color = new Color32(255, 0, 25, 255);
                         AnswerActionButton.transform.GetChild(0).GetComponent<Image>().sprite = Wrong;
-                        AnswerActionButton.GetComponent<Quiz2ButtonAction>().QuestionSwitchCounter = 2;
+                        AnswerActionButton.GetComponent<QuizButtonAction>().QuestionSwitchCounter = 2;
                     }
                     else if (Answer.GetComponent<AnswerQuestion>().AnswerStatus == "Right")
                     {
                         Answer.GetComponent<Image>().color = new Color32(0, 195, 4, 255);
                         AnswerActionButton.GetComponent<Image>().color = new Color32(0, 195, 4, 255);
                         AnswerActionButton.transform.GetChild(0).GetComponent<Image>().sprite = True;
-                        AnswerActionButton.GetComponent<Quiz2ButtonAction>().QuestionSwitchCounter = 1;
+                        AnswerActionButton.GetComponent<QuizButtonAction>().QuestionSwitchCounter = 1;
                     }
                     else if (Answer.GetComponent<AnswerQuestion>().AnswerStatus == "Null")
                     {
                         Answer.GetComponent<Image>().color = new Color32(123, 122, 122, 255);
                         AnswerActionButton.GetComponent<Image>().color = new Color32(123, 122, 122, 255);
                         AnswerActionButton.transform.GetChild(0).GetComponent<Image>().sprite = DeleteBin;
-                        AnswerActionButton.GetComponent<Quiz2ButtonAction>().QuestionSwitchCounter = 0;
+                        AnswerActionButton.GetComponent<QuizButtonAction>().QuestionSwitchCounter = 0;
                     }
                 }
 

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A fresh engine stand-in with its own persistent folder, database file and storage folder, for
+/// one test.
+/// </summary>
+public sealed class Stage : IDisposable
+{
+    public readonly string Folder = Path.Combine(Path.GetTempPath(), "kids-stories-test-" + Guid.NewGuid().ToString("N"));
+
+    public Stage()
+    {
+        Directory.CreateDirectory(Path.Combine(Folder, "persistent"));
+        Directory.CreateDirectory(Path.Combine(Folder, "storage"));
+        Environment.SetEnvironmentVariable("STANDIN_PERSISTENT_DATA_PATH", Path.Combine(Folder, "persistent"));
+        Environment.SetEnvironmentVariable("STANDIN_DATABASE_FILE", Path.Combine(Folder, "database.json"));
+        Environment.SetEnvironmentVariable("STANDIN_STORAGE_DIR", Path.Combine(Folder, "storage"));
+        Environment.SetEnvironmentVariable("STANDIN_SCREEN_SIZE", null);
+        Environment.SetEnvironmentVariable("STANDIN_LOG", Path.Combine(Folder, "Player.log"));
+        Engine.Reset();
+        // A new play session starts with fresh static fields, as the engine reloads them.
+        typeof(OnlineLoadedStory).GetField("created", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+    }
+
+    public string DatabaseFile { get { return Path.Combine(Folder, "database.json"); } }
+
+    public void Database(string json) { File.WriteAllText(DatabaseFile, json); }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
+    }
+}
