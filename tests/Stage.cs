@@ -14,7 +14,10 @@ public sealed class Stage : IDisposable
 {
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "kids-stories-test-" + Guid.NewGuid().ToString("N"));
 
-    public Stage()
+    /// <summary>The example's sample data, copied so a test may change it.</summary>
+    public static readonly string SampleData = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "example", "data");
+
+    public Stage(bool sample = true)
     {
         Directory.CreateDirectory(Path.Combine(Folder, "persistent"));
         Directory.CreateDirectory(Path.Combine(Folder, "storage"));
@@ -23,6 +26,14 @@ public sealed class Stage : IDisposable
         Environment.SetEnvironmentVariable("STANDIN_STORAGE_DIR", Path.Combine(Folder, "storage"));
         Environment.SetEnvironmentVariable("STANDIN_SCREEN_SIZE", null);
         Environment.SetEnvironmentVariable("STANDIN_LOG", Path.Combine(Folder, "Player.log"));
+        if (sample)
+        {
+            File.Copy(Path.Combine(SampleData, "database.json"), DatabaseFile);
+            foreach (var file in Directory.GetFiles(Path.Combine(SampleData, "storage")))
+            {
+                File.Copy(file, Path.Combine(Folder, "storage", Path.GetFileName(file)));
+            }
+        }
         Engine.Reset();
         // A new play session starts with fresh static fields, as the engine reloads them.
         typeof(OnlineLoadedStory).GetField("created", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);

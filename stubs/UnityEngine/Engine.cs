@@ -156,7 +156,8 @@ namespace UnityEngine
             foreach (var root in Roots()) AwakeTree(root);
         }
 
-        static List<GameObject> Roots()
+        /// <summary>The scene's root objects, kept ones included, in the order they were made.</summary>
+        public static List<GameObject> Roots()
         {
             lock (Sync) return live.Where(g => g.transform.parent == null).ToList();
         }
