@@ -49,9 +49,12 @@ public static class Build
         return b;
     }
 
-    public static AudioSource Sound(string name, GameObject parent)
+    /// <summary>An audio source with a one-second blank clip.</summary>
+    public static AudioSource Sound(GameObject g)
     {
-        return Add<AudioSource>(Go(name, parent));
+        var source = Add<AudioSource>(g);
+        source.clip = new AudioClip { name = g.name, length = 1 };
+        return source;
     }
 
     public static BoxCollider2D Box(GameObject g, float width, float height)

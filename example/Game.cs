@@ -16,7 +16,6 @@ public static class Game
     /// <summary>Registers the scenes and prefabs and opens a scene by name or build index.</summary>
     public static void Start(string scene = "0")
     {
-        Engine.Reset();
         Scenes.Register();
         Prefabs.Register();
         if (int.TryParse(scene, out int index)) SceneManager.LoadScene(index);

@@ -70,8 +70,8 @@ public static class Scenes
         Camera();
         Music();
         var canvas = Go("MenuCanvas", null);
-        Add<AudioSource>(Add<ClickButtons>(Panel("ClickButtons", canvas)).gameObject);
-        Add<AudioSource>(Add<CloseButton>(Panel("CloseButton", canvas)).gameObject);
+        Sound(Add<ClickButtons>(Panel("ClickButtons", canvas)).gameObject);
+        Sound(Add<CloseButton>(Panel("CloseButton", canvas)).gameObject);
         Add<OnlineLoadedStory>(Go("StoryIds", null));
 
         // Search, covers, loading, errors
@@ -230,7 +230,7 @@ public static class Scenes
     static void PlayOnlineStory()
     {
         Camera();
-        Add<AudioSource>(Go("Kids Ident_D", null));
+        Sound(Go("Kids Ident_D", null));
         Add<Canvas>(Go("Canvas", null));
         var stories = Add<OnlineStoriesProperties>(Go("Stories", null));
         stories.Story = Go("Story", stories.gameObject, active: false);
@@ -293,8 +293,8 @@ public static class Scenes
         var manager = Go("SaveLoadGameManager", null);
         Add<LoadOnlineStory>(manager);
         Add<LoadOnlineQuiz>(manager).QuizzesParent = container;
-        Add<AudioSource>(Go("RightAnswerAudio", null));
-        Add<AudioSource>(Go("WrongAnswerAudio", null));
+        Sound(Go("RightAnswerAudio", null));
+        Sound(Go("WrongAnswerAudio", null));
         Add<Animation>(Go("QuizRightAnswerAnim", null));
         Add<Animation>(Go("QuizWrongAnswerAnim", null));
 

@@ -43,7 +43,7 @@ public class DeleteBookCoveMenu : MonoBehaviour {
         // If the deleted id was the only one, FixedOrder stays null.
         PlayerPrefs.SetString("UserOnlineStoriesIdHolder", FixedOrder);
         Debug.Log(FixedOrder);
-        PlayerPrefs.DeleteKey(DeletedFromLocalHolder + "_Information");
+        PlayerPrefs.DeleteKey(DeletedFromLocalHolder + "CoverInfo");
         // The key <id> holds the page count, and <id>-Canvas<i> holds the asset count for page i.
         // Pages and assets are numbered from 1.
         int TotalCanvas = PlayerPrefs.GetInt(DeletedFromLocalHolder);

@@ -19,6 +19,7 @@ public class OnlineStoriesCoverInsatite : MonoBehaviour
     int StoryTotal;
     private void Start()
     {
+        CurrentLanguage = PlayerPrefs.GetString("CurrentLanguage");
         // When the id list is missing or empty, no cards are made and the loading pages are left
         // as they are.
         if (!string.IsNullOrEmpty(PlayerPrefs.GetString("UserOnlineStoriesIdHolder")))

@@ -62,10 +62,9 @@ public class PlayOnlineStory : MonoBehaviour
         else if (CurrentLanguage == "English") { LoadingPageEnglish.SetActive(true); }
 
         StoryId = this.gameObject.name;
-        // Only PlayOnlineStoryScene is called here, so a tap always goes straight to loading the
-        // player scene; the download chain below runs only if something else calls GetUpdateValue
-        // or RetriveStoryUpdateNo.
-        PlayOnlineStoryScene();
+        // The update check opens the story, after downloading its pages again when the database
+        // holds a newer update number.
+        GetUpdateValue();
 
     }
 

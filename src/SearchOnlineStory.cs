@@ -58,7 +58,7 @@ public class SearchOnlineStory : MonoBehaviour
     private int CallRetriveQuizTotal;
     private int CallRetriveQuizInfo;
     /// <summary>
-    /// Never cleared, so after one search it stays true and later misses are no longer counted.
+    /// Cleared at each search, so every search counts its own misses.
     /// </summary>
     private bool FoundIds = false;
     private bool CallCheckIsUserOnlineStoriedId = false;
@@ -130,6 +130,7 @@ public class SearchOnlineStory : MonoBehaviour
         DoneStoryAudioUploade = false;
         DoneStoryInfoRetrive = false;
         DoneQuizInfoRetrive = false;
+        FoundIds = false;
 
         var CurrentLanguage = PlayerPrefs.GetString("CurrentLanguage");
         // Upper-cased because stored IDs are compared as exact, case-sensitive keys.
@@ -737,7 +738,8 @@ public class SearchOnlineStory : MonoBehaviour
         {
             LoadingPageEnglish.SetActive(false);
         }
-        // Disabling stops Update from handling flags; Invoke calls already scheduled still run.
+        // Disabling stops Update from handling flags, and the scheduled steps are cancelled.
         this.enabled = false;
+        CancelInvoke();
     }
 }

@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -42,6 +46,34 @@ public sealed class Stage : IDisposable
     public string DatabaseFile { get { return Path.Combine(Folder, "database.json"); } }
 
     public void Database(string json) { File.WriteAllText(DatabaseFile, json); }
+
+    /// <summary>Sets one value of the database, at a path such as "StoryLibary/S1/Setting/UpdateNumber".</summary>
+    public void Set(string path, JsonNode value)
+    {
+        var root = JsonNode.Parse(File.ReadAllText(DatabaseFile));
+        var keys = path.Split('/');
+        var node = root;
+        foreach (var key in keys.Take(keys.Length - 1)) node = node[key];
+        node[keys[keys.Length - 1]] = value;
+        File.WriteAllText(DatabaseFile, root.ToJsonString());
+    }
+
+    public static string Scene { get { return SceneManager.GetActiveScene().name; } }
+
+    public static bool Shown(string path)
+    {
+        try { return Game.Find(path) != null; }
+        catch (ArgumentException) { return false; }
+    }
+
+    /// <summary>The text a label or a field shows.</summary>
+    public static string TextOf(string path)
+    {
+        var g = Game.Find(path);
+        return g.GetComponent<InputField>()?.text ?? g.GetComponent<Text>().text;
+    }
+
+    public static T Of<T>(string path) { return Game.Find(path).GetComponent<T>(); }
 
     public void Dispose()
     {

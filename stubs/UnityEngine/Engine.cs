@@ -60,12 +60,19 @@ namespace UnityEngine
             ActiveScene = "";
             TimeMilliseconds = 0;
             Input.Clear();
+            Android.Permission.Granted.Clear();
+            Android.Permission.Requested.Clear();
             Application.Clear();
             Application.ResetSettings();
         }
 
-        /// <summary>Registers a scene; the order of registration is its build index.</summary>
-        public static void AddScene(string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
+        /// <summary>Registers a scene; the order of first registration is its build index.</summary>
+        public static void AddScene(string name, Action build)
+        {
+            int index = BuildIndex(name);
+            if (index < 0) scenes.Add(new KeyValuePair<string, Action>(name, build));
+            else scenes[index] = new KeyValuePair<string, Action>(name, build);
+        }
 
         /// <summary>Builds a prefab: a template outside every scene, returned by Resources.Load.</summary>
         public static GameObject AddPrefab(string path, Func<GameObject> build)
