@@ -74,6 +74,7 @@ public static class Prefabs
     static GameObject Cover(string name)
     {
         var root = Panel(name, null);
+        Panel(name + "Back", root);
         var info = Add<LoadOnlineCoverInfo>(root);
         info.StoryText = Label("StoryTitle", root);
         info.AuthorText = Label("StoryAuthor", root);

@@ -44,11 +44,11 @@ public class DeleteBookCoveMenu : MonoBehaviour {
         PlayerPrefs.SetString("UserOnlineStoriesIdHolder", FixedOrder);
         Debug.Log(FixedOrder);
         PlayerPrefs.DeleteKey(DeletedFromLocalHolder + "CoverInfo");
-        // The key <id> holds the page count, and <id>-Canvas<i> holds the asset count for page i.
-        // Pages and assets are numbered from 1.
+        // The key <id> holds the last page's 0-based index, as the reader reads it, and
+        // <id>-Canvas<i> holds the asset count for page i. Pages and assets are numbered from 1.
         int TotalCanvas = PlayerPrefs.GetInt(DeletedFromLocalHolder);
 
-         for(int i = 1; i <= TotalCanvas; i++)
+         for(int i = 1; i <= TotalCanvas + 1; i++)
         {
             // Each count is read before its own key is deleted. Reversing the order would give 0
             // and leave the asset keys behind.
