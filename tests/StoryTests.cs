@@ -106,7 +106,7 @@ public class StoryTests
             Assert.False(Shown("LoadBar"));
             Game.Wait(40);
             Assert.Equal("MainMenu", Scene);
-            Assert.Equal("", PlayerPrefs.GetString("UserOnlineStoriesIdHolder"));
+            Assert.Equal(0, PlayerPrefs.GetInt("S1QuizTotal"));
         }
     }
 
