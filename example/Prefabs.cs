@@ -67,6 +67,7 @@ public static class Prefabs
         var record = Add<OnlinRecord>(root);
         record.PlayRecordSprite = Art("PlayRecord");
         record.PauseRecordSprite = Art("PauseRecord");
+        root.GetComponent<Image>().sprite = record.PlayRecordSprite;
         root.AddComponent<Button>().onClick.AddListener(record.PlayRecordAudio);
         return root;
     }

@@ -92,7 +92,7 @@ public class DragFishNet : MonoBehaviour, IBeginDragHandler, IEndDragHandler, ID
     public void OnDrag(PointerEventData eventData)
     {
         //these effects makes sure that we drag without moving the fishing pole with us.
-        GetComponent<RectTransform>().anchoredPosition += eventData.delta / BaseCanvas.scaleFactor;
+        GetComponent<RectTransform>().anchoredPosition += new Vector2(eventData.delta.x, 0) / BaseCanvas.scaleFactor;
 
         //this calculations makes sure that the fish net drags along the horizontal axis only between 2 points of reference.
         transform.localPosition = new Vector3(

@@ -48,7 +48,7 @@ public class StoryTests
             Assert.Equal(new[] { 5, 3, 2 }, new[] { 1, 2, 3 }.Select(p => PlayerPrefs.GetInt("S1-Canvas" + p)));
             Assert.Equal("Audio|S1-Canvas2-3", PlayerPrefs.GetString("S1-Canvas2-3"));
             Assert.Equal(7, PlayerPrefs.GetInt("S1QuizTotal"));
-            Assert.StartsWith("LinkWordsQuiz|", PlayerPrefs.GetString("S1-Quiz7-7"));
+            Assert.StartsWith("LinkWordsQuiz|", PlayerPrefs.GetString("S1-Quiz5-5"));
             foreach (var file in new[] { "S1-Canvas1-5", "S1-Canvas2-3", "S1-Quiz1-1", "S1-Quiz4-4" })
             {
                 Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, file + ".wav")), file);
