@@ -48,6 +48,20 @@ public class QuizProperty : MonoBehaviour
             QuizzesWsLoaded = true;
             QuizOpend = false;//the toggle goes to False
         }
+        // A quiz added in the editor joins the list the quiz buttons walk.
+        if (NewQuizAdded)
+        {
+            LoadQuizToArray();
+            NewQuizAdded = false;
+        }
+        // While the editor shows a quiz, Next is offered only when a later quiz exists and Back
+        // only when an earlier one does, and the count follows the current quiz.
+        if (CheckQuizPropertyButtons)
+        {
+            NextQuizButton.SetActive(CurrentQuiz < Quizzes.Length);
+            BackQuizButton.SetActive(CurrentQuiz > 1);
+            QuizTotalText.GetComponent<Text>().text = Quizzes.Length.ToString() + "/" + CurrentQuiz.ToString();
+        }
     }
     /// <summary>
     /// Rebuilds Quizzes from the container's children in sibling order.
