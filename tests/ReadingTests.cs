@@ -47,6 +47,8 @@ public class ReadingTests
             Assert.True(Shown("Canvas1/OnlineRecordButton(Clone)"));
             Assert.Equal("4/1", TextOf("CanvasNumberText"));
             Assert.False(Shown("BackButton"));
+            Assert.Equal("HomeBoxEnglish", GameObject.Find("LanguageOnlineStory").GetComponent<LanguageOnlineStory>().HomeBackBox.sprite.name);
+            Assert.Equal("StoryCoverEnglish", Of<Image>("StoryCover").sprite.name);
             Game.Tap("NextButton");
             Engine.Frame();
             Assert.False(Shown("Canvas1"));
@@ -232,6 +234,7 @@ public class ReadingTests
             Quizzes(stage, "SortImageQuiz|Sort|null|Pets|2|Sea|1|BoxA|Animals-Cat|BoxA|Animals-Dog|BoxB|Animals-Fish||||",
                 "SortTextQuiz|Sort|null|Fruit|1|Cars|1|BoxA|Apple|BoxB|Car||||||");
             var totals = Quiz(1).GetComponent<BoxItemTotal>();
+            Assert.Equal("Box Name", TextOf("BoxA/BoxAName/Placeholder"));
             Game.Drag("SortItem1", "BoxA");
             Assert.False(Quiz(1).transform.GetChild(4).gameObject.activeSelf);
             Assert.Equal(1, totals.AnsweredDragBoxA);

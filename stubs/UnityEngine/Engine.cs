@@ -398,7 +398,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls the named message on every enabled script of the object that has it.</summary>
-        public static bool Send(GameObject target, string message, params object[] args)
+        static bool Send(GameObject target, string message, params object[] args)
         {
             bool any = false;
             foreach (var b in target.components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList())

@@ -91,7 +91,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent need in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (GetComponent<Component>(need.m_Type0) == null) AddComponent(need.m_Type0);
+                if (FindComponent(need.m_Type0) == null) AddComponent(need.m_Type0);
             }
             var c = (Component)Activator.CreateInstance(type);
             c.owner = this;
@@ -100,7 +100,7 @@ namespace UnityEngine
             return c;
         }
 
-        internal Component GetComponent<TBase>(Type type)
+        Component FindComponent(Type type)
         {
             lock (Engine.Sync)
             {

@@ -209,7 +209,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-        public int buildIndex;
     }
 
     public class AsyncOperation
@@ -230,7 +229,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene()
         {
-            return new Scene { name = Engine.ActiveScene, buildIndex = Engine.BuildIndex(Engine.ActiveScene) };
+            return new Scene { name = Engine.ActiveScene };
         }
     }
 }

@@ -39,7 +39,6 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public Vector2 delta;
-        public Vector2 position;
     }
 
     public interface IBeginDragHandler { void OnBeginDrag(PointerEventData eventData); }
