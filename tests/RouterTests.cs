@@ -8,7 +8,7 @@ public class RouterTests
     /// Every path Router names, written through Router and found where the database keeps it.
     /// </summary>
     [Fact]
-    public void EveryPathLandsWhereItsNameSays()
+    public async System.Threading.Tasks.Task EveryPathLandsWhereItsNameSays()
     {
         using (var stage = new Stage())
         {
@@ -64,11 +64,11 @@ public class RouterTests
             foreach (var p in paths)
             {
                 var reference = (Firebase.Database.DatabaseReference)typeof(Router).GetMethod(p.Method).Invoke(null, p.Args);
-                reference.SetValueAsync(p.Method).Wait();
+                await reference.SetValueAsync(p.Method);
                 JsonNode node = JsonNode.Parse(File.ReadAllText(stage.DatabaseFile));
                 foreach (var key in p.Path.Split('/')) node = node[key];
                 Assert.Equal(p.Method, node.GetValue<string>());
-                Assert.Equal(p.Method, reference.GetValueAsync().Result.Value.ToString());
+                Assert.Equal(p.Method, (await reference.GetValueAsync()).Value.ToString());
                 stage.Database("{}");
             }
         }
