@@ -107,9 +107,10 @@ public static class Game
         var label = g.GetComponent<Text>();
         bool tappable = g.GetComponent<Button>() is Button b && b.enabled && b.interactable
             || g.GetComponents<MonoBehaviour>().Any(m => m.enabled && m.GetType().GetMethod("OnMouseDown") != null);
-        if (field != null) line.Append(" field \"" + field.text + "\"");
-        else if (label != null && label.text != "") line.Append(" \"" + label.text + "\"");
-        if (tappable) line.Append(" [tap]" + (g.GetComponent<Image>()?.sprite is Sprite s && s.name != g.name ? " <" + s.name + ">" : ""));
+        if (field != null) line.Append(" field \"" + field.text + "\"" + (field.text == "" && g.transform.childCount > 0 && g.transform.GetChild(0).GetComponent<Text>() is Text hint && hint.text != "" ? " (" + hint.text + ")" : ""));
+        else if (label != null && label.text != "" && g.name != "Placeholder") line.Append(" \"" + label.text + "\"");
+        if (tappable) line.Append(" [tap]");
+        if (g.GetComponent<Image>()?.sprite is Sprite s && s.name != g.name) line.Append(" <" + s.name + ">");
         var children = new StringBuilder();
         bool any = false;
         for (int i = 0; i < g.transform.childCount; i++) any |= Describe(g.transform.GetChild(i).gameObject, depth + 1, children);
