@@ -160,7 +160,7 @@ public class ReadingTests
             Assert.Equal(3, Quiz(7).GetComponent<CheckDoneQuiz>().QuizRightTotal);
             Assert.Equal("Dog", Quiz(7).transform.GetChild(3).GetChild(0).GetComponent<InputField>().text);
             var link = Quiz(5).transform;
-            Assert.Equal(new[] { "BoxA", "BoxD", "Untagged", "BoxB", "Untagged" }, Enumerable.Range(0, 5).Select(i => link.GetChild(2).GetChild(i).tag));
+            Assert.Equal(new[] { "BoxA", "BoxD", "Untagged", "BoxB", "Untagged" }, Enumerable.Range(0, 5).Select(i => link.GetChild(2).GetChild(i).gameObject.tag));
             Assert.Equal("Woof", link.GetChild(2).GetChild(3).GetChild(0).GetComponent<InputField>().text);
             Assert.True(link.GetComponent<MainTagHasText>().Q2HasText);
             Assert.False(link.GetComponent<MainTagHasText>().Q3HasText);

@@ -201,7 +201,7 @@ namespace UnityEngine
             }
         }
 
-        public static GameObject Find(Func<GameObject, bool> match)
+        internal static GameObject Find(Func<GameObject, bool> match)
         {
             lock (Sync) return live.FirstOrDefault(g => g.activeInHierarchy && match(g));
         }
