@@ -344,7 +344,8 @@ public static class Scenes
         var next = Tappable("NextQuizButton", null, buttons.NextButton, active: false).gameObject;
         var back = Tappable("BackQuizButton", null, buttons.BackButton, active: false).gameObject;
         var menu = Panel("QuizMenu", null, active: false);
-        var add = Menu("AddQuizButton", null, opens: menu);
+        var add = Menu("AddQuizButton", null);
+        add.AddComponent<Button>().onClick.AddListener(buttons.AddQuizButton);
         var save = Panel("QuizSave", null, active: false);
         var close = Panel("QuizCloseButton", null, active: false);
         var closeDialog = Panel("CloseQuizDialog", null, active: false);

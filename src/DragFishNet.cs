@@ -362,8 +362,8 @@ public class DragFishNet : MonoBehaviour, IBeginDragHandler, IEndDragHandler, ID
         if(CurrentQuiz == TotalQuiz)//we have reached 5 and we reached the end.
         {//Then we stop showing question and it's answers.
 
-            //This deactivates the current question that we have just answered.
-            gameObject.transform.parent.gameObject.SetActive(false);
+            //This deactivates the quiz that we have just answered.
+            QuizParent.SetActive(false);
 
 
             //This checks the current language settings and then actives the colsing page accordingly.

@@ -45,6 +45,14 @@ public class QuizProperty : MonoBehaviour
             TotalQuiz = PlayerPrefs.GetInt(StoryQuizTotal);
             // Shown as total/current, e.g. "5/1" for five quizzes on the first one.
             GameObject.Find("QuizNumberText").GetComponent<Text>().text = TotalQuiz.ToString() + "/" + CurrentQuiz.ToString();
+            // Edit mode opens on quiz 1 with its close and save buttons, as Create mode does.
+            if (QuizEdit)
+            {
+                Quizzes[0].SetActive(true);
+                CloseQuizButton.SetActive(true);
+                TempSaveButton.SetActive(true);
+                QuizEdit = false;
+            }
             QuizzesWsLoaded = true;
             QuizOpend = false;//the toggle goes to False
         }

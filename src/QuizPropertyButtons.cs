@@ -12,6 +12,22 @@ public class QuizPropertyButtons : MonoBehaviour
     public int PreviousQuiz;
 
     /// <summary>
+    /// Opens the quiz menu to add a quiz; the quizzes, their count and Next and Back go out of
+    /// sight until the menu is left or a quiz is added.
+    /// </summary>
+    public void AddQuizButton()
+    {
+        GameObject.Find("Quizzes").GetComponent<QuizProperty>().CheckQuizPropertyButtons = false;
+        for (int i = 0; i < QuizzesParentContainer.transform.childCount; i++)
+        {
+            QuizzesParentContainer.transform.GetChild(i).gameObject.SetActive(false);
+        }
+        QuizNumberText.SetActive(false);
+        NextQuizButton.SetActive(false);
+        BackQuizButton.SetActive(false);
+        QuizMenu.SetActive(true);
+    }
+    /// <summary>
     /// CurrentQuiz is 1-based: hides index CurrentQuiz-1, shows index CurrentQuiz, then stores
     /// CurrentQuiz+1. From 2 of 3 it hides [1], shows [2] and stores 3. On the last quiz it throws.
     /// </summary>

@@ -18,12 +18,13 @@ public class QuizTypeInfo : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Any left click closes the first two info boxes, including the click that opens one,
-        // whose OnMouseDown may run in the same frame; the third box is not closed here.
+        // Any left click closes the info boxes, including the click that opens one, whose
+        // OnMouseDown may run in the same frame.
         if (Input.GetMouseButtonDown(0))
         {
             QuizType1InfoBox.SetActive(false);
             QuizType2InfoBox.SetActive(false);
+            QuizType3InfoBox.SetActive(false);
         }
     }
     /// <summary>

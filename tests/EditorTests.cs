@@ -52,6 +52,8 @@ public class EditorTests
             Game.Tap("SortImageQuizInfo");
             Assert.False(Shown("QuizType1InfoBox"));
             Assert.True(Shown("QuizType3InfoBox"));
+            Game.Tap("TextMultiQuizInfo");
+            Assert.False(Shown("QuizType3InfoBox"));
             Game.Tap("AddTextMultiQuiz");
             Engine.Frame();
             Assert.Equal("Quiz1", Quiz(1).name);
@@ -61,6 +63,7 @@ public class EditorTests
             Assert.True(Shown("QuizSave"));
             Assert.Equal("1/1", TextOf("QuizNumberText"));
             Game.Tap("AddQuizButton");
+            Assert.False(Quiz(1).activeSelf);
             Game.Tap("QuizMenuBack");
             Assert.False(Shown("QuizMenu"));
             Assert.True(Quiz(1).activeSelf);
@@ -140,6 +143,9 @@ public class EditorTests
             Assert.False(Shown("QuizSave"));
             PlayerPrefs.SetInt("QuizTotal", 1);
             Game.Tap("QuizButton");
+            Engine.Frame();
+            Assert.True(Quiz(1).activeSelf);
+            Assert.True(Shown("QuizSave") && Shown("QuizCloseButton"));
             AddQuiz("SortImageQuiz");
             Game.Tap("QuizCloseButton");
             Game.Tap("NoSaveButton");

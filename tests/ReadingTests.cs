@@ -282,6 +282,7 @@ public class ReadingTests
             Game.Drag("FishNet2", "LinkOption4");
             Assert.False(Shown("LinkOption4"));
             Assert.True(Shown("QuizEndingPageEnglish"));
+            Assert.False(Shown("LinkOption2"));
         }
     }
 
