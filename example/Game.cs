@@ -91,7 +91,8 @@ public static class Game
 
     public static void Wait(double seconds) { Engine.Run(seconds); }
 
-    /// <summary>What a user sees: the scene, and every shown text, field and tappable object.</summary>
+    /// <summary>What a user sees: the scene, and every shown text, field, tappable object, image and
+    /// line.</summary>
     public static string Show()
     {
         var text = new StringBuilder("== " + SceneManager.GetActiveScene().name + "\n");
@@ -110,9 +111,12 @@ public static class Game
         if (field != null) line.Append(" field \"" + field.text + "\"" + (field.text == "" && g.transform.childCount > 0 && g.transform.GetChild(0).GetComponent<Text>() is Text hint && hint.text != "" ? " (" + hint.text + ")" : ""));
         else if (label != null && label.text != "" && g.name != "Placeholder") line.Append(" \"" + label.text + "\"");
         if (tappable) line.Append(" [tap]");
-        if (g.GetComponent<Image>()?.sprite is Sprite s && s.name != g.name) line.Append(" <" + s.name + ">");
+        var image = g.GetComponent<Image>();
+        if (image?.sprite is Sprite s && s.name != g.name) line.Append(" <" + s.name + ">");
+        var drawn = g.GetComponent<LineRenderer>();
+        for (int i = 0; drawn != null && i < drawn.positionCount; i++) line.Append(" (" + drawn.GetPosition(i).x + ", " + drawn.GetPosition(i).y + ")");
         var children = new StringBuilder();
-        bool any = false;
+        bool any = image != null && image.enabled;
         for (int i = 0; i < g.transform.childCount; i++) any |= Describe(g.transform.GetChild(i).gameObject, depth + 1, children);
         if (line.Length == 0 && !any) return false;
         text.Append(new string(' ', depth * 2) + g.name + line + "\n").Append(children);

@@ -153,7 +153,8 @@ public static class Prefabs
     static GameObject SortQuiz(string type, bool images)
     {
         var root = QuizRoot(type, out var question);
-        Add<BoxItemTotal>(root);
+        // Its own number of sort items; LoadOnlineQuiz sets the stored count for play.
+        Add<BoxItemTotal>(root).TotalBoxItems = 5;
         var language = Add<SortQuizLanguageSwitch>(root);
         language.QuestionPlaceHolderText = question.transform.GetChild(0).GetComponent<Text>();
         var boxes = new[] { Panel("BoxA", root, -250, 50), Panel("BoxB", root, 250, 50) };
@@ -189,6 +190,7 @@ public static class Prefabs
             var action = Panel("ButtonAction" + i + "Quiz3", item);
             var marks = Add<SortQuizAnswerActionButton>(action);
             marks.QuizButtonNumber = i;
+            marks.BoxName = "";
             marks.LetterA = Art("LetterA");
             marks.LetterB = Art("LetterB");
             marks.DeleteBin = Art("DeleteBin");

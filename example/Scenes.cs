@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
+using UPersian.Components;
 using static Build;
 
 /// <summary>
@@ -26,6 +27,13 @@ public static class Scenes
         music.tag = "FenbebexKidsMusic";
         Add<AudioSource>(music);
         Add<DontDestroy>(music);
+    }
+
+    /// <summary>The objects whose sounds ClickButtons and CloseButton play.</summary>
+    static void ButtonSounds(GameObject parent)
+    {
+        Sound(Go("ClickButtons", parent));
+        Sound(Go("CloseButton", parent));
     }
 
     static void Camera()
@@ -70,8 +78,7 @@ public static class Scenes
         Camera();
         Music();
         var canvas = Go("MenuCanvas", null);
-        Sound(Add<ClickButtons>(Panel("ClickButtons", canvas)).gameObject);
-        Sound(Add<CloseButton>(Panel("CloseButton", canvas)).gameObject);
+        ButtonSounds(canvas);
         Add<OnlineLoadedStory>(Go("StoryIds", null));
 
         // Search, covers, loading, errors
@@ -117,7 +124,8 @@ public static class Scenes
 
         // Delete, update and report boxes
         var deleteBox = Panel("DeleteCoverMessageBox", canvas, active: false);
-        var deleteText = Label("DeleteCoverMessage", deleteBox);
+        var deleteText = Add<RtlText>(Go("DeleteCoverMessage", deleteBox));
+        ((RectTransform)deleteText.transform).sizeDelta = new Vector2(400, 100);
         var deleteMenu = Add<DeleteBookCoveMenu>(deleteBox);
         deleteMenu.DeleteBookCoverMenu = deleteBox;
         var deleteAccept = Tappable("DeleteAcceptButton", deleteBox, deleteMenu.AcceptButton);
@@ -186,6 +194,7 @@ public static class Scenes
         language.LanguageButtonImage = languageButton.GetComponent<Image>();
         language.LanguageButtonImageArabic = Art("LanguageArabic");
         language.LanguageButtonImageEnglish = Art("LanguageEnglish");
+        language.ToArabic(); // the scene is laid out in Arabic
 
         // Settings, home and play-settings menus, quit
         var settings = Panel("SettingsMenu", canvas, active: false);
@@ -232,6 +241,7 @@ public static class Scenes
         Camera();
         Sound(Go("Kids Ident_D", null));
         Add<Canvas>(Go("Canvas", null));
+        ButtonSounds(null);
         var stories = Add<OnlineStoriesProperties>(Go("Stories", null));
         stories.Story = Go("Story", stories.gameObject, active: false);
         stories.Story.tag = "Story";
@@ -332,6 +342,7 @@ public static class Scenes
     {
         Camera();
         Add<Canvas>(Go("Canvas", null));
+        ButtonSounds(null);
         Add<OnlineLoadedStory>(Go("StoryIds", null));
         var quizzes = Go("Quizzes", null);
         var container = Go("QuizzesContainer", quizzes);

@@ -177,6 +177,7 @@ public class EditorTests
             var sortButton = Quiz(2).transform.GetChild(4).GetChild(1);
             Assert.Equal(2, sortButton.GetComponent<SortQuizAnswerActionButton>().QuestionSwitchCounter);
             Assert.Equal("LetterB", sortButton.GetChild(0).GetComponent<Image>().sprite.name);
+            Assert.Equal("DeleteBin", Quiz(2).transform.GetChild(5).GetChild(1).GetChild(0).GetComponent<Image>().sprite.name);
             Assert.True(Quiz(2).transform.GetChild(9).GetChild(1).GetComponent<RecordQuizButton>().IsEditMood);
             Assert.True(Quiz(2).GetComponent<ToEditPerQuiz>().IsEditable);
         }

@@ -204,15 +204,16 @@ public class StartTests
     }
 
     [Fact]
-    public void RtlTextReversesEachWrappedLine()
+    public void TheDeleteMessageComesThroughRtlFixLineByLine()
     {
         using (new Stage())
         {
             Game.Start("MainMenu");
-            var label = new GameObject("Rtl").AddComponent<RtlText>();
-            ((RectTransform)label.transform).sizeDelta = new Vector2(60, 20);
-            label.text = "abc def\nxy";
-            Assert.Equal(" cba\nfed\nyx", label.text);
+            var message = (RtlText)GameObject.Find("Languages").GetComponent<LanguageMainMenu>().DeleteCoverMessgae;
+            ((RectTransform)message.transform).sizeDelta = new Vector2(100, 100);
+            Assert.Equal(" متي فوس\nةصقلا حسم", message.text);
+            Game.Tap("LanguageButton");
+            Assert.Equal("Story will \nbe deleted", message.text);
         }
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for the right-to-left text helper that RtlText calls (UPersian.Utils): own code that
-// reverses each line of a text on its own and keeps the lines in order.
+// reverses each line holding right-to-left letters on its own, leaves other lines as they are and
+// keeps the lines in order.
 using System;
+using System.Linq;
 
 namespace UPersian.Utils
 {
@@ -11,6 +13,7 @@ namespace UPersian.Utils
             var lines = str.Split('\n');
             for (int i = 0; i < lines.Length; i++)
             {
+                if (!lines[i].Any(c => c >= '\u0590' && c <= '\u08FF' || c >= '\uFB1D' && c <= '\uFEFC')) continue;
                 var chars = lines[i].ToCharArray();
                 Array.Reverse(chars);
                 lines[i] = new string(chars);
