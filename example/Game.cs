@@ -116,9 +116,9 @@ public static class Game
         var drawn = g.GetComponent<LineRenderer>();
         for (int i = 0; drawn != null && i < drawn.positionCount; i++) line.Append(" (" + drawn.GetPosition(i).x + ", " + drawn.GetPosition(i).y + ")");
         var children = new StringBuilder();
-        bool any = image != null && image.enabled;
-        for (int i = 0; i < g.transform.childCount; i++) any |= Describe(g.transform.GetChild(i).gameObject, depth + 1, children);
-        if (line.Length == 0 && !any) return false;
+        bool listed = image != null && image.enabled;
+        for (int i = 0; i < g.transform.childCount; i++) listed |= Describe(g.transform.GetChild(i).gameObject, depth + 1, children);
+        if (line.Length == 0 && !listed) return false;
         text.Append(new string(' ', depth * 2) + g.name + line + "\n").Append(children);
         return true;
     }
