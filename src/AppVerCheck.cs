@@ -1,3 +1,4 @@
+using Firebase.Extensions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,9 +16,9 @@ public class AppVerCheck : MonoBehaviour
     void Start()
     {
         // Reads the published version once at startup.
-        Router.AppVer("PCViewerAppVersion").GetValueAsync().ContinueWith(Value =>
+        Router.AppVer("PCViewerAppVersion").GetValueAsync().ContinueWithOnMainThread(Value =>
         {
-            if (Value.IsCompleted)
+            if (Value.IsCompleted && !Value.IsFaulted && !Value.IsCanceled)
             {
                RetrivedAppVer = Value.Result.Value.ToString();
              

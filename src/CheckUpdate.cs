@@ -17,7 +17,7 @@ public class CheckUpdate : MonoBehaviour {
     {
         Router.CheckAppUpdate().GetValueAsync().ContinueWith(Task =>
         {
-            if (Task.IsCompleted)
+            if (Task.IsCompleted && !Task.IsFaulted && !Task.IsCanceled && Task.Result.Exists)
             {
                 // Stores the value as text. A stored boolean true becomes "True", which is the
                 // exact string compared below.

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 public class CloseQuiz1 : MonoBehaviour
@@ -44,9 +45,9 @@ public class CloseQuiz1 : MonoBehaviour
             GameObject.Find("Quizzes").GetComponent<QuizProperty>().Quizzes = new GameObject[GameObject.Find("Quizzes").GetComponent<QuizProperty>().TotalQuiz];
             for (int i = 0; i < GameObject.Find("Quizzes").GetComponent<QuizProperty>().TotalQuiz; i++)
             {
-                // GetChild still returns children destroyed this frame, so if a destroyed quiz
-                // sits before a kept one this slot can point at the destroyed object.
-                GameObject.Find("Quizzes").GetComponent<QuizProperty>().Quizzes[i] = QuizzesParentContainer.transform.GetChild(i).gameObject;
+                // The i-th kept quiz, taken from AllQuiz: GetChild still returns children destroyed
+                // this frame.
+                GameObject.Find("Quizzes").GetComponent<QuizProperty>().Quizzes[i] = AllQuiz.Where(Quiz => Quiz.GetComponent<ToEditPerQuiz>().IsWasCreated).ElementAt(i);
                 Debug.Log(i);
             }
             // Every quiz is hidden so the next opening starts from a clean view.
@@ -73,7 +74,7 @@ public class CloseQuiz1 : MonoBehaviour
             GameObject.Find("Quizzes").GetComponent<QuizProperty>().Quizzes = new GameObject[GameObject.Find("Quizzes").GetComponent<QuizProperty>().TotalQuiz];
             for(int i = 0; i < GameObject.Find("Quizzes").GetComponent<QuizProperty>().TotalQuiz; i++)
             {
-                GameObject.Find("Quizzes").GetComponent<QuizProperty>().Quizzes[i] = QuizzesParentContainer.transform.GetChild(i).gameObject;
+                GameObject.Find("Quizzes").GetComponent<QuizProperty>().Quizzes[i] = AllQuiz.Where(Quiz => Quiz.GetComponent<ToEditPerQuiz>().IsEditable).ElementAt(i);
                 Debug.Log(i);
             }
             for (int i = 0; i < QuizzesParentContainer.transform.childCount; i++)

@@ -15,12 +15,15 @@ public class QuizTypeInfo : MonoBehaviour
 
     }
 
+    // The frame of the click that opened a box.
+    static int OpenedFrame = -1;
+
     // Update is called once per frame
     void Update()
     {
-        // Any left click closes the info boxes, including the click that opens one, whose
-        // OnMouseDown may run in the same frame.
-        if (Input.GetMouseButtonDown(0))
+        // Any left click closes the info boxes, except the click that opens one: its OnMouseDown
+        // runs first in the same frame and closes the others itself.
+        if (Input.GetMouseButtonDown(0) && OpenedFrame != Time.frameCount)
         {
             QuizType1InfoBox.SetActive(false);
             QuizType2InfoBox.SetActive(false);
@@ -32,6 +35,8 @@ public class QuizTypeInfo : MonoBehaviour
     /// </summary>
     public void OnMouseDown()
     {
+        Update();
+        OpenedFrame = Time.frameCount;
         if (Quiz1)
         {
             QuizType1InfoBox.SetActive(true);

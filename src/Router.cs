@@ -361,12 +361,12 @@ public class Router : MonoBehaviour
     //
     //CheckStoryCreatorID
     //
-    //  Checks An ID In The Story Library
+    //  Checks An ID In The Story Creator Library
     //</summary>
     public static DatabaseReference CheckStoryCreatorID(string UserID)
     {
-        // Builds its path under StoryLibary with the user id as the child key.
-        return DataBaseRef.Child("StoryLibary").Child(UserID);
+        // Builds its path under StoryCreatorLibary with the user id as the child key.
+        return DataBaseRef.Child("StoryCreatorLibary").Child(UserID);
     }
 
 

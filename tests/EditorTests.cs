@@ -154,6 +154,26 @@ public class EditorTests
         }
     }
 
+    [Theory]
+    [InlineData("Create")]
+    [InlineData("Edit")]
+    public void AnUnsavedQuizBeforeAKeptOneLeavesOnlyTheKeptOneInTheList(string mood)
+    {
+        using (new Stage())
+        {
+            Editor(mood);
+            Game.Tap("QuizButton");
+            Game.Tap("AddTextMultiQuiz");
+            AddQuiz("SortImageQuiz");
+            var kept = Quiz(2).GetComponent<ToEditPerQuiz>();
+            kept.IsWasCreated = kept.IsEditable = true;
+            Game.Tap("QuizCloseButton");
+            Game.Tap("NoSaveButton");
+            Engine.Frame();
+            Assert.Equal(new[] { "Quiz2" }, Quizzes.Quizzes.Select(q => q.name));
+        }
+    }
+
     [Fact]
     public void EditUnlocksEveryQuizAndShowsEachAnswersStoredState()
     {

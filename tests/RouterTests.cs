@@ -49,7 +49,7 @@ public class RouterTests
                 ("StoryUpdateTimes", new[] { "s", "u" }, "StoryLibary/s/Setting/u"),
                 ("StoryLibary", new[] { "s", "d" }, "StoryLibary/s/Story/d"),
                 ("StoryCreatorLibaryID", new string[0], "StoryCreatorLibary"),
-                ("CheckStoryCreatorID", new[] { "u" }, "StoryLibary/u"),
+                ("CheckStoryCreatorID", new[] { "u" }, "StoryCreatorLibary/u"),
                 ("StudentIDLibary", new string[0], "StudentIdLibary"),
                 ("StudentId", new[] { "q" }, "StudentIdLibary/q"),
                 ("StudentIdName", new[] { "q", "n" }, "StudentIdLibary/q/n"),

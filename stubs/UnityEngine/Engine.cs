@@ -94,7 +94,7 @@ namespace UnityEngine
 
         internal static int BuildIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
 
-        /// <summary>Queues an action (a tap, a drag step) to run in the next frame, after Update.</summary>
+        /// <summary>Queues an action (a tap, a drag step) to run in the next frame, before Update, as the engine's input events do.</summary>
         public static void Post(Action action) { lock (Sync) posted.Add(action); }
 
         /// <summary>Runs frames until the given game time has passed.</summary>
@@ -112,6 +112,7 @@ namespace UnityEngine
             FlushDestroyed();
             TimeMilliseconds += FrameMilliseconds;
             Input.Clear();
+            Time.frameCount++;
         }
 
         static void FrameBody()
@@ -125,13 +126,13 @@ namespace UnityEngine
                     Call(b, "Start");
                 }
             }
+            List<Action> now;
+            lock (Sync) { now = posted.ToList(); posted.Clear(); }
+            foreach (var a in now) Guard(a);
             foreach (var b in Behaviours())
             {
                 if (b.started && b.enabled && Alive(b)) Call(b, "Update");
             }
-            List<Action> now;
-            lock (Sync) { now = posted.ToList(); posted.Clear(); }
-            foreach (var a in now) Guard(a);
             StepCoroutines();
             RunInvokes();
             Triggers();

@@ -163,6 +163,12 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return Engine.Prefab(path) as T; }
     }
 
+    public static class Time
+    {
+        /// <summary>Frames run since the process started.</summary>
+        public static int frameCount { get; internal set; }
+    }
+
     public static class Input
     {
         static bool down, up;
