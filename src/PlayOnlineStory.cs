@@ -44,11 +44,10 @@ public class PlayOnlineStory : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        // Each raised flag counts as one finished file. Two downloads finishing before the same
-        // frame set the flag only once, so one of them is lost from the count.
+        // Each finished file is counted as it finishes; the raised flag only has DoneRetrive check
+        // the counts again.
         if (DoneStoryAudioUploade)
         {
-            AudioDoneDownloded++;
             DoneRetrive();
             DoneStoryAudioUploade = false;
         }
@@ -115,12 +114,12 @@ public class PlayOnlineStory : MonoBehaviour
                 PreviousUpdateNo = int.Parse(PlayerPrefs.GetString(StoryId + "UpdateNo"));
                 CurrentUpdateNo = int.Parse(CurrentUpdateNumber);
                 // A newer number on the server means the cached pages are stale. The new number is
-                // saved before downloading, so a break part way through will not trigger a
-                // re-download on the next tap.
+                // saved only when the download is done and the story opens, so a break part way
+                // through downloads again on the next tap.
                 if (PreviousUpdateNo < CurrentUpdateNo)
                 {
                     LoadBar.SetActive(true);
-                    PlayerPrefs.SetString(StoryId + "UpdateNo", CurrentUpdateNo.ToString());
+                    StoryUpdateNo = CurrentUpdateNo.ToString();
                     RetriveStoryCanvasToatal();
                 }
                 else
@@ -307,12 +306,12 @@ public class PlayOnlineStory : MonoBehaviour
         }
         else
         {
-            // The wait counter is reset before moving on so the next page starts a new read.
-            // TotalCanvasItemString is not cleared, so the next check can pass at once on the
-            // previous page's value if the new read is still pending.
+            // The wait counter is reset and TotalCanvasItemString cleared before moving on, so the
+            // next page starts a new read and waits for its own value.
             CallRetriveCanvasTotalItem = 0;
             j++;
             TotalCanvasItem = int.Parse(TotalCanvasItemString);
+            TotalCanvasItemString = null;
             PlayerPrefs.SetInt(CanvasName, TotalCanvasItem);
             Debug.Log("got total canvas item");
             RetriveCanvasTotalItem();
@@ -390,6 +389,7 @@ public class PlayOnlineStory : MonoBehaviour
                 AudioFileName = subStrings[1];
                 DownloadAudio();
             }
+            CanvasNameItemInfo = null;
             RetriveCanvasItemsInfo();
         }
     }
@@ -515,6 +515,7 @@ public class PlayOnlineStory : MonoBehaviour
                 DownloadAudio();
             }
 
+            QuizInfo = null;
             RetriveQuizInfo();
         }
     }
@@ -532,9 +533,12 @@ public class PlayOnlineStory : MonoBehaviour
         }), CancellationToken.None).ContinueWithOnMainThread(resultTask => {
             if (!resultTask.IsFaulted && !resultTask.IsCanceled)
             {
+                AudioDoneDownloded++;
                 DoneStoryAudioUploade = true;
                 Debug.Log("Download finished.");
             }
+            // A failed file shows the error, and the story does not open with it missing.
+            else { IsStoryFound = false; GotStoryUpdateNo(); }
         });
     }
 
@@ -572,6 +576,7 @@ public class PlayOnlineStory : MonoBehaviour
         LoadBarFill.GetComponent<Image>().fillAmount = 1f;
 
         GameObject.Find("StoryIds").GetComponent<OnlineLoadedStory>().CurrentStoryId = StoryId;
+        if (!String.IsNullOrEmpty(StoryUpdateNo)) { PlayerPrefs.SetString(StoryId + "UpdateNo", StoryUpdateNo); }
 
         PlayerPrefs.SetString("StoryMood", "OnlinePlay");
         SceneManager.LoadSceneAsync("PlayOnlineStory");

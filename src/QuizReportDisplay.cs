@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Firebase.Database;
+using Firebase.Extensions;
 
 /// <summary>
 /// Builds the score table one student at a time through flag-driven stages in Update: ids, then
@@ -83,7 +84,8 @@ public class QuizReportDisplay : MonoBehaviour
 
 
 
-            Router.CheckTotalStudentAnswer(StoryId).GetValueAsync().ContinueWith(GetID =>
+            // On the main thread, so Update never sees the ids half stored.
+            Router.CheckTotalStudentAnswer(StoryId).GetValueAsync().ContinueWithOnMainThread(GetID =>
             {
 
                 if (GetID.IsCompleted)
@@ -128,8 +130,9 @@ public class QuizReportDisplay : MonoBehaviour
             {
 
                 // Fetches one name per pass; WaitingNameValue stores it after a fixed 3 s and
-                // raises GotRecordInfo for the next student, so a reply slower than that leaves
-                // the previous name in the row.
+                // raises GotRecordInfo for the next student. The name is cleared first, so a
+                // missing or slower reply leaves the row's name empty, not the previous one's.
+                StudentName = null;
                 Router.StudentIdName(IdArray[i, 0], "StudentName").GetValueAsync().ContinueWith(GetStudentName =>
                 {
                     Debug.Log("3.1");
@@ -174,6 +177,7 @@ public class QuizReportDisplay : MonoBehaviour
             if (k < StudentsTotal)
             {
                 string StuID = IdArray[k, 0];
+                StudentAnswerAttemp1Total = StudentAnswerAttemp2Total = null;
 
                 Router.StudentQuizAnswerAttemp(StoryId, StuID, "AnswerAttemp1Total").GetValueAsync().ContinueWith(Value1 =>
                 {
@@ -292,8 +296,9 @@ public class QuizReportDisplay : MonoBehaviour
 
             if (Value.IsCompleted)
             {
-                // An empty answer set shows the "no record" message instead of building a table.
-                if (Value.Result.ChildrenCount.ToString() == "0")
+                // An empty answer set, or a read that failed, shows the "no record" message instead
+                // of building a table.
+                if (Value.IsFaulted || Value.IsCanceled || Value.Result.ChildrenCount.ToString() == "0")
                 {
                     NoRecordFound = true;
                     Debug.Log("NoRecordFound");

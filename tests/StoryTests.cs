@@ -194,6 +194,25 @@ public class StoryTests
     }
 
     [Fact]
+    public void ARecordingThatCannotBeDownloadedShowsTheErrorAndKeepsTheOldUpdateNumber()
+    {
+        using (var stage = new Stage())
+        {
+            PlayerPrefs.SetString("S2UpdateNo", "1");
+            stage.Set("StoryLibary/S2/Setting/UpdateNumber", 2);
+            stage.Set("StoryLibary/S2/Story/S2-Canvas1", 3);
+            stage.Set("StoryLibary/S2/Story/S2-Canvas1-3", "Audio|S2-Canvas1-3");
+            MainMenu(stories: "S2");
+            Game.Wait(0.5);
+            Game.Tap("S2");
+            Game.Wait(15);
+            Assert.Equal("MainMenu", Scene);
+            Assert.Equal("The Story Not Available", TextOf("ErrorMessageText"));
+            Assert.Equal("1", PlayerPrefs.GetString("S2UpdateNo"));
+        }
+    }
+
+    [Fact]
     public void AStoryThatCannotBeReachedOpensAsStored()
     {
         using (var stage = new Stage())
@@ -211,8 +230,10 @@ public class StoryTests
     [Fact]
     public void TheQuizReportListsEachStudentInAlternatingRows()
     {
-        using (new Stage())
+        using (var stage = new Stage())
         {
+            stage.Set("StudentIdLibary/ST2/StudentName", null);
+            stage.Set("StoryLibary/S1/QuizReport/ST2/AnswerAttemp2Total", null);
             MainMenu(stories: "S1");
             Game.Wait(0.5);
             Game.Tap("S1/ReportArea/QuizReportButton");
@@ -224,16 +245,19 @@ public class StoryTests
             Assert.Equal("BlueRaw(Clone)", rows.GetChild(1).name);
             string Row(int i) => string.Join(" ", Enumerable.Range(0, 4).Select(c => rows.GetChild(i).GetChild(c).GetComponent<Text>().text));
             Assert.Equal("ST1 Omar 5/7 6/7", Row(0));
-            Assert.Equal("ST2 Lina 3/7 7/7", Row(1));
+            Assert.Equal("ST2  3/7 /7", Row(1));
             Assert.False(Shown("EnglishLoadingPage"));
         }
     }
 
-    [Fact]
-    public void AStoryWithoutAnswersHasNoRecord()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void AStoryWithoutAnswersOrAnUnreadableDatabaseHasNoRecord(bool readable)
     {
-        using (new Stage())
+        using (var stage = new Stage())
         {
+            if (!readable) File.Delete(stage.DatabaseFile);
             MainMenu(stories: "S2");
             Game.Wait(0.5);
             Game.Tap("S2/ReportArea/QuizReportButton");
