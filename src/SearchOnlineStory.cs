@@ -39,8 +39,7 @@ public class SearchOnlineStory : MonoBehaviour
     private int k = 1;
     private int CurrentCanvas;
     /// <summary>
-    /// One-based quiz index; it is never reset in this class, so a second download in the same
-    /// session starts past the first quiz.
+    /// One-based quiz index; reset with the page and item counters at each search.
     /// </summary>
     private int q = 1;
     private int AudioFound;
@@ -107,9 +106,8 @@ public class SearchOnlineStory : MonoBehaviour
         }
         if (DoneStoryAudioUploade)
         {
-            // Counted here rather than in the download callback, so the comparison in DoneRetrive
-            // runs on the main thread.
-            AudioDoneDownloded += 1;
+            // Each file is counted in its download callback, on the main thread; the flag only has
+            // DoneRetrive compare the counts again.
             DoneRetrive();
             DoneStoryAudioUploade = false;
         }
@@ -131,6 +129,15 @@ public class SearchOnlineStory : MonoBehaviour
         DoneStoryInfoRetrive = false;
         DoneQuizInfoRetrive = false;
         FoundIds = false;
+        // Cancel turns the script off; a new search turns it on again and starts from the first
+        // page, item and quiz, with no value or count left from the earlier download.
+        this.enabled = true;
+        j = 0;
+        k = 1;
+        q = 1;
+        AudioFound = 0;
+        AudioDoneDownloded = 0;
+        StoryCoverInfoData = StoryUpdateNo = StoryTotalPages = TotalCanvasItemString = CanvasNameItemInfo = QuizTotalString = QuizInfo = null;
 
         var CurrentLanguage = PlayerPrefs.GetString("CurrentLanguage");
         // Upper-cased because stored IDs are compared as exact, case-sensitive keys.
@@ -282,15 +289,17 @@ public class SearchOnlineStory : MonoBehaviour
         LoadBarFill.GetComponent<Image>().fillAmount = 0.05f;
         if (CallRetriveCoverInfo == 0)
         {
-            // Result lands on a worker thread; GotCoverInfo checks for it after 1 second and polls
-            // again each second until it is set.
-            Router.StoryLibary(StoryId, StoryId + "CoverInfo").GetValueAsync().ContinueWith(Info =>
+            // Result lands on the main thread; GotCoverInfo checks for it after 1 second and polls
+            // again each second until it is set. A read that fails or finds no cover info stops
+            // the download with the error.
+            Router.StoryLibary(StoryId, StoryId + "CoverInfo").GetValueAsync().ContinueWithOnMainThread(Info =>
             {
-                if (Info.IsCompleted)
+                if (Info.IsCompleted && !Info.IsFaulted && !Info.IsCanceled && Info.Result.Exists)
                 {
                     //the retrived cover info of the story
                     StoryCoverInfoData = Info.Result.Value.ToString();
                 }
+                else { DownloadFailed(); }
             });
         }
         Invoke("GotCoverInfo", 1f);
@@ -423,10 +432,11 @@ public class SearchOnlineStory : MonoBehaviour
         }
         else
         {
-            // Cleared so the next page sends a fresh read.
+            // Cleared so the next page sends a fresh read and waits for its own count.
             CallRetriveCanvasTotalItem = 0;
             j += 1;
             TotalCanvasItem = int.Parse(TotalCanvasItemString);
+            TotalCanvasItemString = null;
             PlayerPrefs.SetInt(CanvasName, TotalCanvasItem);
             Debug.Log(CanvasName + TotalCanvasItem);
             Debug.Log(PlayerPrefs.GetInt(CanvasName).ToString());
@@ -461,8 +471,7 @@ public class SearchOnlineStory : MonoBehaviour
                         }
                     });
                 }
-                // Values from the previous item stay set, so this check can pass with old data if
-                // the new read is slower than 2 seconds.
+                // The previous item's value is cleared, so this check waits for the new read.
                 Invoke("GotCanvasItemInfo", 2f);
             }
             else
@@ -501,6 +510,7 @@ public class SearchOnlineStory : MonoBehaviour
                 // The download runs alongside the chain; completion is counted later in Update.
                 DownloadAudio();
             }
+            CanvasNameItemInfo = null;
             RetriveCanvasItemsInfo();
         }
     }
@@ -606,6 +616,7 @@ public class SearchOnlineStory : MonoBehaviour
                 AudioFileName = TypeDetails[2];
                 DownloadAudio();
             }
+            QuizInfo = null;
             RetriveQuizInfo();
         }
     }
@@ -627,14 +638,37 @@ public class SearchOnlineStory : MonoBehaviour
         }), System.Threading.CancellationToken.None)
         .ContinueWithOnMainThread(resultTask =>
         {
-            // A failed download is never counted, so AudioFound never equals AudioDoneDownloded
-            // and the story is not saved.
+            // A failed download is never counted, so the story is not saved; it stops the
+            // download with the error.
             if (!resultTask.IsFaulted && !resultTask.IsCanceled)
             {
+                AudioDoneDownloded += 1;
                 DoneStoryAudioUploade = true;
                 Debug.Log("Download finished.");
             }
+            else { DownloadFailed(); }
         });
+    }
+    /// <summary>
+    /// Stops the download and asks for the internet, as a failed search does.
+    /// </summary>
+    void DownloadFailed()
+    {
+        var CurrentLanguage = PlayerPrefs.GetString("CurrentLanguage");
+        CancelInvoke();
+        CancleSearchButton.SetActive(false);
+        ErrorBox.SetActive(true);
+        LoadBar.SetActive(false);
+        if (CurrentLanguage == "Arabic")
+        {
+            LoadingPageArbic.SetActive(false);
+            ErrorText.text = "يجب الاتصال بالانترنت للبحث عن القصة";
+        }
+        else if (CurrentLanguage == "English")
+        {
+            LoadingPageEnglish.SetActive(false);
+            ErrorText.text = "Must connect to the internet to search for a story";
+        }
     }
     /// <summary>
     /// Compares full resolved paths; the root gets a trailing separator so a sibling folder like

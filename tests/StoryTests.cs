@@ -110,6 +110,28 @@ public class StoryTests
         }
     }
 
+    [Theory]
+    [InlineData("StoryLibary/S1/Story/S1CoverInfo", null)]
+    [InlineData("StoryLibary/S1/Story/S1-Canvas1-5", "Audio|Missing")]
+    public void AReadOrARecordingThatFailsStopsTheDownloadWithTheErrorAndTheNextSearchStartsAfresh(string path, string value)
+    {
+        using (var stage = new Stage())
+        {
+            stage.Set(path, value);
+            MainMenu();
+            Search("s1");
+            Game.Wait(30);
+            Assert.Equal("Must connect to the internet to search for a story", TextOf("ErrorMessageText"));
+            Assert.False(Shown("EnglishLoadingPage") || Shown("LoadBar") || Shown("CancelSearchButton"));
+            Assert.Equal("", PlayerPrefs.GetString("UserOnlineStoriesIdHolder"));
+            Game.Tap("ErrorAcceptButton");
+            Search("s2");
+            Game.Wait(20);
+            Assert.Equal("PlayOnlineStory", Scene);
+            Assert.StartsWith("Text|", PlayerPrefs.GetString("S2-Canvas1-2"));
+        }
+    }
+
     [Fact]
     public void EachDownloadedStoryGetsACardAndFourCardsScroll()
     {
