@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Firebase.Storage;
@@ -317,18 +318,17 @@ public class LoadOnlineStory : MonoBehaviour
     /// </summary>
     public Vector3 TextPosStringToVector(string value, GameObject tmp)
     {
-        // float.Parse uses the current culture, so values saved with '.' can fail to parse, or
-        // parse wrongly, under a locale that uses ',' as the decimal mark.
+        // Parsed with the invariant culture, as the values are saved with '.' whatever the locale.
         value = value.Trim(new Char[] { '(', ')' });
         value = value.Replace(" ", String.Empty);
         var parts = value.Split(',');
         tmp.transform.localPosition = new Vector3(
-        float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
-        return new Vector3(float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
+        float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
+        return new Vector3(float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
     }
     /// <summary>
     /// Same format and parsing as the text version. Fewer than three parts throws
@@ -340,12 +340,12 @@ public class LoadOnlineStory : MonoBehaviour
         value = value.Replace(" ", String.Empty);
         var parts = value.Split(',');
         tmp.transform.localPosition = new Vector3(
-        float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
-        return new Vector3(float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
+        float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
+        return new Vector3(float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
 
     }//pos
     /// <summary>
@@ -358,12 +358,12 @@ public class LoadOnlineStory : MonoBehaviour
         value = value.Replace(" ", String.Empty);
         var parts = value.Split(',');
         tmp.transform.localScale = new Vector3(
-        float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
-        return new Vector3(float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
+        float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
+        return new Vector3(float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
     }//scale
     /// <summary>
     /// The stored values are Euler angles in degrees and are set as local rotation.
@@ -374,12 +374,12 @@ public class LoadOnlineStory : MonoBehaviour
         value = value.Replace(" ", String.Empty);
         var parts = value.Split(',');
         tmp.transform.localEulerAngles = new Vector3(
-        float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
-        return new Vector3(float.Parse(parts[0]),
-        float.Parse(parts[1]),
-        float.Parse(parts[2]));
+        float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
+        return new Vector3(float.Parse(parts[0], CultureInfo.InvariantCulture),
+        float.Parse(parts[1], CultureInfo.InvariantCulture),
+        float.Parse(parts[2], CultureInfo.InvariantCulture));
 
     }//EulerAngles
     /// <summary>

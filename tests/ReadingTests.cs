@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -34,7 +35,11 @@ public class ReadingTests
     {
         using (new Stage())
         {
-            Open();
+            var culture = CultureInfo.CurrentCulture;
+            // Read under a locale with ',' as the decimal mark: the stored "1.5" still reads as 1.5.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { Open(); }
+            finally { CultureInfo.CurrentCulture = culture; }
             var cat = Game.Find("Canvas1/AssetsGroup/Cat(Clone)").transform;
             Assert.Equal(new Vector3(120, -40, 0), cat.localPosition);
             Assert.Equal(new Vector3(1.5f, 1.5f, 1), cat.GetChild(0).localScale);
