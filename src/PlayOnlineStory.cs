@@ -537,8 +537,15 @@ public class PlayOnlineStory : MonoBehaviour
                 DoneStoryAudioUploade = true;
                 Debug.Log("Download finished.");
             }
-            // A failed file shows the error, and the story does not open with it missing.
-            else { IsStoryFound = false; GotStoryUpdateNo(); }
+            // A failed file stops the download and shows the error, and the story does not open
+            // with it missing.
+            else
+            {
+                CancelInvoke();
+                LoadBar.SetActive(false);
+                IsStoryFound = false;
+                GotStoryUpdateNo();
+            }
         });
     }
 

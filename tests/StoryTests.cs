@@ -230,6 +230,7 @@ public class StoryTests
             Game.Wait(15);
             Assert.Equal("MainMenu", Scene);
             Assert.Equal("The Story Not Available", TextOf("ErrorMessageText"));
+            Assert.False(Shown("LoadBar"));
             Assert.Equal("1", PlayerPrefs.GetString("S2UpdateNo"));
         }
     }
