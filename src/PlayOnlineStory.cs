@@ -61,6 +61,13 @@ public class PlayOnlineStory : MonoBehaviour
         else if (CurrentLanguage == "English") { LoadingPageEnglish.SetActive(true); }
 
         StoryId = this.gameObject.name;
+        // A tap after a failed download starts again from the first read, page, item and quiz,
+        // with no value or count left from the earlier one.
+        CallStoryUpdateTimes = CallRetriveStoryCanvasToatal = CallRetriveCanvasTotalItem = CallRetriveCanvasItemsInfo = CallRetriveQuizTotal = CallRetriveQuizInfo = 0;
+        j = AudioFound = AudioDoneDownloded = 0;
+        k = q = 1;
+        CurrentUpdateNumber = StoryUpdateNo = StoryTotalPages = TotalCanvasItemString = CanvasNameItemInfo = QuizTotalString = QuizInfo = null;
+        IsStoryFound = DoneStoryInfoRetrive = DoneQuizInfoRetrive = false;
         // The update check opens the story, after downloading its pages again when the database
         // holds a newer update number.
         GetUpdateValue();

@@ -216,7 +216,7 @@ public class StoryTests
     }
 
     [Fact]
-    public void ARecordingThatCannotBeDownloadedShowsTheErrorAndKeepsTheOldUpdateNumber()
+    public void ARecordingThatCannotBeDownloadedShowsTheErrorAndKeepsTheOldUpdateNumberUntilATapDownloadsItAll()
     {
         using (var stage = new Stage())
         {
@@ -232,6 +232,12 @@ public class StoryTests
             Assert.Equal("The Story Not Available", TextOf("ErrorMessageText"));
             Assert.False(Shown("LoadBar"));
             Assert.Equal("1", PlayerPrefs.GetString("S2UpdateNo"));
+            stage.Set("StoryLibary/S2/Story/S2-Canvas1-3", "Audio|S1-Canvas1-5");
+            Game.Tap("ErrorAcceptButton");
+            Game.Tap("S2");
+            Game.Wait(15);
+            Assert.Equal("PlayOnlineStory", Scene);
+            Assert.Equal("2", PlayerPrefs.GetString("S2UpdateNo"));
         }
     }
 
