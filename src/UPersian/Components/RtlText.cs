@@ -29,31 +29,29 @@ namespace UPersian.Components
                     return null;
                 }
 
-                string text2 = "";
+                string wrappedText = "";
                 for (int i = 0; i < lines.Count; i++)
                 {
                     if (i < lines.Count - 1)
                     {
-                        int num = lines[i].startCharIdx;
                         // Lines starting at 0 and 5 in "abcdefgh" give "abcde\nfgh". Breaks
                         // already in the text are not doubled.
                         int count = lines[i + 1].startCharIdx - lines[i].startCharIdx;
 
-                        text2 += Output.Substring(num, count);
-                        if (text2.Length > 0 && text2[text2.Length - 1] != '\n' && text2[text2.Length - 1] != '\r')
+                        wrappedText += Output.Substring(lines[i].startCharIdx, count);
+                        if (wrappedText.Length > 0 && wrappedText[wrappedText.Length - 1] != '\n' && wrappedText[wrappedText.Length - 1] != '\r')
                         {
-                            text2 += LineEnding;
+                            wrappedText += LineEnding;
                         }
                     }
                     else
                     {
-                        int startCharIdx = lines[i].startCharIdx;
-                        text2 += Output.Substring(startCharIdx);
+                        wrappedText += Output.Substring(lines[i].startCharIdx);
 
                     }
                 }
 
-                return UPersianUtils.RtlFix(text2);
+                return UPersianUtils.RtlFix(wrappedText);
             }
             set
             {
