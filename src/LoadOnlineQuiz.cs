@@ -211,8 +211,7 @@ public class LoadOnlineQuiz : MonoBehaviour
                         
                         // The total is the sum of both box counts, for example 3 items in A and 2
                         // in B give 5. Both counts must parse, or Load stops here.
-                        int counter = (int.Parse(item[4]) + int.Parse(item[6]));
-                        SpawnQuizPrefab.GetComponent<BoxItemTotal>().TotalBoxItems = counter;
+                        SpawnQuizPrefab.GetComponent<BoxItemTotal>().TotalBoxItems = int.Parse(item[4]) + int.Parse(item[6]);
                         break;
 
                     // Same layout and child indices as SortImageQuiz, with answer text in place of
@@ -263,8 +262,7 @@ public class LoadOnlineQuiz : MonoBehaviour
                         
                         // The total is the two parsed box counts added together, as in the image
                         // sort case.
-                        int counter1 = (int.Parse(item[4]) + int.Parse(item[6]));
-                        SpawnQuizPrefab.GetComponent<BoxItemTotal>().TotalBoxItems = counter1;
+                        SpawnQuizPrefab.GetComponent<BoxItemTotal>().TotalBoxItems = int.Parse(item[4]) + int.Parse(item[6]);
                         break;
 
                     // Field layout: 1 question, 2 audio, 3 question image key, 4 word, 5 word
