@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Stage;
 
-/// <summary>Jobs 20 to 27: the quiz editor in the IconDrag scene.</summary>
+/// <summary>The quiz editor in the IconDrag scene.</summary>
 public class EditorTests
 {
     static void Editor(string mood)

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Stage;
 
-/// <summary>Jobs 12 to 19: reading a downloaded story and playing its quizzes.</summary>
+/// <summary>Reading a downloaded story and playing its quizzes.</summary>
 public class ReadingTests
 {
     /// <summary>Downloads a story through the search, which opens it.</summary>

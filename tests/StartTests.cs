@@ -5,7 +5,7 @@ using UPersian.Components;
 using Xunit;
 using static Stage;
 
-/// <summary>Jobs 1 to 6 and 28: start, settings, menus and the small components.</summary>
+/// <summary>Start, settings, menus and the small components.</summary>
 public class StartTests
 {
     [Fact]

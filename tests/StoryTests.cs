@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Stage;
 
-/// <summary>Jobs 7 to 11: search and download, covers, delete, open, quiz report.</summary>
+/// <summary>Search and download, covers, delete, open, quiz report.</summary>
 public class StoryTests
 {
     static void MainMenu(string language = "English", string stories = null)
